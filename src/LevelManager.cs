@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelManager : MonoBehaviour {
+
+	public bool scrollingLevel;
+	public bool gamePaused;
+}
