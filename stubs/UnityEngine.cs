@@ -132,7 +132,11 @@ namespace UnityEngine
 	public class Behaviour : Component { public bool enabled = true; }
 
 	public class MonoBehaviour : Behaviour {
-		public void Invoke (string methodName, float time) { Engine.invokes.Add((Engine.time + time, this, methodName)); }
+		// Kept in order of due time.
+		public void Invoke (string methodName, float time) {
+			float due = Engine.time + time;
+			Engine.invokes.Insert(Engine.invokes.Count(x => x.due <= due), (due, this, methodName));
+		}
 	}
 
 	public class Camera : Behaviour {
